@@ -1,0 +1,386 @@
+using System;
+
+public partial class PDFLibrary
+{
+	public abstract partial class FormField : Object
+	{
+		internal protected FormField(IntPtr handle) : base(handle) { }
+
+		public Type GetFieldType()
+		{
+			int result = new int();
+			Exception.Test(PLSFieldGetType(handle, ref result));
+			return mapType.Map(result);
+		}
+
+		/// <summary>
+		/// Builds the subclass that matches the native field type. A zero handle gives null, and a
+		/// type with no case also leaves the result null.
+		/// </summary>
+		internal static FormField Create(IntPtr handle)
+		{
+			FormField result = null;
+			if (handle != IntPtr.Zero)
+			{
+				int type = new int();
+				Exception.Test(PLSFieldGetType(handle, ref type));
+				switch (mapType.Map(type))
+				{
+					case Type.TextBox:
+						result = new TextBoxField(handle);
+						break;
+					case Type.ComboBox:
+						result = new ComboBoxField(handle);
+						break;
+					case Type.ListBox:
+						result = new ListBoxField(handle);
+						break;
+					case Type.CheckBox:
+						result = new CheckBoxField(handle);
+						break;
+					case Type.RadioButton:
+						result = new RadioButtonField(handle);
+						break;
+					case Type.PushButton:
+						result = new PushButtonField(handle);
+						break;
+					case Type.Signature:
+						result = new SignatureField(handle);
+						break;
+				}
+			}
+			return result;
+		}
+
+		public Page GetPage()
+		{
+			IntPtr result = new IntPtr();
+			Exception.Test(PLSFieldGetPage(handle, ref result));
+			return new Page(result);
+		}
+
+		public int GetPageNo()
+		{
+			int result = new int();
+			Exception.Test(PLSFieldGetPageNo(handle, ref result));
+			return result;
+		}
+
+		public string GetName()
+		{
+			// The local named handle hides the field of the same name, so this.handle is the
+			// field's own native handle.
+			IntPtr handle = IntPtr.Zero;
+			Exception.Test(PLSFieldGetName(this.handle, ref handle));
+			return ToString(handle);
+		}
+
+		public string PartialName
+		{
+			get
+			{
+				IntPtr handle = IntPtr.Zero;
+				Exception.Test(PLSFieldGetPartialName(this.handle, ref handle));
+				return ToString(handle);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetPartialName(this.handle, value));
+			}
+		}
+
+		public string AltName
+		{
+			get
+			{
+				IntPtr handle = IntPtr.Zero;
+				Exception.Test(PLSFieldGetAltName(this.handle, ref handle));
+				return ToString(handle);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetAltName(this.handle, value));
+			}
+		}
+
+		public string MappingName
+		{
+			get
+			{
+				IntPtr handle = IntPtr.Zero;
+				Exception.Test(PLSFieldGetMappingName(this.handle, ref handle));
+				return ToString(handle);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetMappingName(this.handle, value));
+			}
+		}
+		
+		public Rectangle<PageSpace> Rect
+		{
+			get
+			{
+				double x1 = new double();
+				double y1 = new double();
+				double x2 = new double();
+				double y2 = new double();
+				Exception.Test(PLSFieldGetRect(handle, ref x1, ref y1, ref x2, ref y2));
+				return new Rectangle<PageSpace>(x1, y1, x2, y2);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetRect(handle,	value.X1,
+														value.Y1,
+														value.X2,
+														value.Y2));
+			}
+		}
+
+		public RightAngle<Degs> Rotation
+		{
+			get
+			{
+				int result = new int();
+				Exception.Test(PLSFieldGetRotation(handle, ref result));
+				// The native rotation is an integer in degrees; the setter sends the clockwise
+				// value cast to int.
+				return new RightAngle<Degs>(result, true);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetRotation(handle, (int)value.CW));
+			}
+		}
+
+		public TextQuaddingType TextQuadding
+		{
+			get
+			{
+				int result = new int();
+				Exception.Test(PLSFieldGetTextQuadding(handle, ref result));
+				return mapTextQuaddingType.Map(result);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetTextQuadding(handle, mapTextQuaddingType.Map(value)));
+			}
+		}
+
+		public PDFFont PDFFont
+		{
+			get
+			{
+				IntPtr handle = IntPtr.Zero;
+				Exception.Test(PLSFieldGetPDFFont(this.handle, ref handle));
+				return new PDFFont(handle);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetPDFFont(this.handle, value.handle));
+			}
+		}
+
+		public double FontSize
+		{
+			get
+			{
+				double result = new double();
+				Exception.Test(PLSFieldGetFontSize(this.handle, ref result));
+				return result;
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetFontSize(this.handle, value));
+			}
+		}
+
+		public RGB FontColor
+		{
+			get
+			{
+				double R = new double();
+				double G = new double();
+				double B = new double();
+				Exception.Test(PLSFieldGetFontColor(handle, ref R, ref G, ref B));
+				return new RGB(R, G, B);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetFontColor(handle, value.R, value.G, value.B));
+			}
+		}
+
+		public BorderStyleType BorderStyle
+		{
+			get
+			{
+				int result = new int();
+				Exception.Test(PLSFieldGetBorderStyle(handle, ref result));
+				return mapBorderStyleType.Map(result);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetBorderStyle(handle, mapBorderStyleType.Map(value)));
+			}
+		}
+
+		public RGBT BorderColor
+		{
+			get
+			{
+				double R = new double();
+				double G = new double();
+				double B = new double();
+				// Starts as 1 so the value reads as transparent if the native call leaves it
+				// unset; any nonzero value means transparent.
+				int isTransparent = 1;
+				Exception.Test(PLSFieldGetBorderColor(handle, ref R, ref G, ref B, ref isTransparent));
+				return new RGBT(R, G, B, isTransparent != 0);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetBorderColor(handle, value.R, value.G, value.B, Convert.ToInt16(value.IsTransparent)));
+			}
+		}
+
+		public double BorderWidth
+		{
+			get
+			{
+				double result = new double();
+				Exception.Test(PLSFieldGetBorderWidth(handle, ref result));
+				return result;
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetBorderWidth(handle, value));
+			}
+		}
+
+		public LineDashPattern BorderDashPattern
+		{
+			get
+			{
+				IntPtr handle = IntPtr.Zero;
+				Exception.Test(PLSFieldGetBorderDashPattern(this.handle, ref handle));
+				return ToDashPattern(handle);
+			}
+			set
+			{
+				double[] segments = value.Pattern;
+				double phase = value.Phase;
+				// The native layout puts the phase first, then the dash lengths. For example,
+				// phase 2 with dashes {3, 1} is sent as {2, 3, 1} with a length of 3.
+				double[] pattern = new double[segments.Length + 1];
+				pattern[0] = phase;
+				for (int i = 0; i < segments.Length; ++i)
+				{
+					pattern[i + 1] = segments[i];
+				}
+				Exception.Test(PLSFieldSetBorderDashPattern(this.handle, pattern, pattern.Length));
+			}
+		}
+
+		public RGBT BGColor
+		{
+			get
+			{
+				double R = new double();
+				double G = new double();
+				double B = new double();
+				int isTransparent = 1;
+				Exception.Test(PLSFieldGetBGColor(handle, ref R, ref G, ref B, ref isTransparent));
+				return new RGBT(R, G, B, isTransparent != 0);
+			}
+			set
+			{
+				Exception.Test(PLSFieldSetBGColor(handle, value.R, value.G, value.B, Convert.ToInt16(value.IsTransparent)));
+			}
+		}
+
+		public bool HasValue()
+		{
+			// Starts as 1, so the result is true unless the native call writes 0.
+			int result = 1;
+			Exception.Test(PLSFieldHasValue(handle, ref result));
+			return result != 0;
+		}
+
+		public void Reset()
+		{
+			Exception.Test(PLSFieldReset(handle));
+		}
+
+		/// <summary>
+		/// Renders the field through the native engine. Enum arguments go through their native code
+		/// maps, the rotation is sent as clockwise degrees, and defaultState as 0 or 1.
+		/// </summary>
+		public Bitmap Render(	int bitmapWidth,
+								int bitmapHeight,
+								ColorModel colorModel,
+								ColorSpace colorSpace,
+								double[] mediaColor,
+								Rectangle<PageSpace> bitmapRect,
+								RightAngle<Degs> rotation,
+								Appearance appearance,
+								bool defaultState)
+		{
+			IntPtr result = new IntPtr();
+			Exception.Test(PLSFieldRender(	handle,
+											bitmapWidth,
+											bitmapHeight,
+											mapColorModel.Map(colorModel),
+											mapColorSpace.Map(colorSpace),
+											mediaColor,
+											bitmapRect.X1,
+											bitmapRect.Y1,
+											bitmapRect.X2,
+											bitmapRect.Y2,
+											(int)rotation.CW,
+											mapAppearance.Map(appearance),
+											Convert.ToInt16(defaultState),
+											ref result));
+			return new Bitmap(result);
+		}
+
+		/// <summary>
+		/// These casts throw InvalidCastException when the field's actual subclass is a different
+		/// one.
+		/// </summary>
+		private TextBoxField AsTextBoxField()
+		{
+			return (TextBoxField)this;
+		}
+
+		private ComboBoxField AsComboBoxField()
+		{
+			return (ComboBoxField)this;
+		}
+
+		private ListBoxField AsListBoxField()
+		{
+			return (ListBoxField)this;
+		}
+
+		private CheckBoxField AsCheckBoxField()
+		{
+			return (CheckBoxField)this;
+		}
+
+		private RadioButtonField AsRadioButtonField()
+		{
+			return (RadioButtonField)this;
+		}
+
+		private PushButtonField AsPushButtonField()
+		{
+			return (PushButtonField)this;
+		}
+
+		private SignatureField AsSignatureField()
+		{
+			return (SignatureField)this;
+		}
+	}
+}

@@ -29,7 +29,7 @@ public abstract partial class PDFLibrary
 		public override bool Equals(object obj)
 		{
 			Angle<CS> angle = obj as Angle<CS>;
-			return angle != null && value == angle.value;
+			return (object)angle != null && value == angle.value;
 		}
 		public override int GetHashCode()
 		{

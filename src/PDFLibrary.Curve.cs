@@ -67,7 +67,7 @@ public abstract partial class PDFLibrary
 		public override bool Equals(object obj)
 		{
 			Curve<CS> curve = obj as Curve<CS>;
-			return curve != null && EqualityComparer<Point<CS>>.Default.Equals(p1, curve.p1) && EqualityComparer<Point<CS>>.Default.Equals(c1, curve.c1) && EqualityComparer<Point<CS>>.Default.Equals(c2, curve.c2) && EqualityComparer<Point<CS>>.Default.Equals(p2, curve.p2);
+			return (object)curve != null && EqualityComparer<Point<CS>>.Default.Equals(p1, curve.p1) && EqualityComparer<Point<CS>>.Default.Equals(c1, curve.c1) && EqualityComparer<Point<CS>>.Default.Equals(c2, curve.c2) && EqualityComparer<Point<CS>>.Default.Equals(p2, curve.p2);
 		}
 		public override int GetHashCode()
 		{

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 
-public static partial class PDFLibrary
+public abstract partial class PDFLibrary
 {
     public partial class Document : Object
     {

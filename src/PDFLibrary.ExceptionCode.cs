@@ -1,6 +1,6 @@
 using System;
 
-public static partial class PDFLibrary
+public abstract partial class PDFLibrary
 {
     public partial class Exception : System.Exception
     {

@@ -34,13 +34,12 @@ public abstract partial class PDFLibrary
 		public override bool Equals(object obj)
 		{
 			Matrix<FromCS, ToCS> matrix = obj as Matrix<FromCS, ToCS>;
-			// The default comparer for arrays compares references, so equal entries in separate
-			// arrays do not make Equals true; operator == compares the entries.
-			return matrix != null && EqualityComparer<double[]>.Default.Equals(this.matrix, matrix.matrix);
+			// Compares the six entries, as operator == does.
+			return (object)matrix != null && this.matrix.SequenceEqual(matrix.matrix);
 		}
 		public override int GetHashCode()
 		{
-			return -79939124 + EqualityComparer<double[]>.Default.GetHashCode(matrix);
+			return -79939124 + HashCode.Combine(matrix[0], matrix[1], matrix[2], matrix[3], matrix[4], matrix[5]);
 		}
 		public double A
 		{

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 
-public static partial class PDFLibrary
+public abstract partial class PDFLibrary
 {
     public class Object
     {
@@ -151,7 +151,7 @@ public static partial class PDFLibrary
         /// <summary>
         /// The time is built as Unspecified so that only the explicit offset places it in time.
         /// </summary>
-        internal static DateTimeOffset Convert (int year, int month, int day, int hour, int minute, int second, int offsetHours, int offsetMinutes) {
+        internal static DateTimeOffset ToDateTimeOffset (int year, int month, int day, int hour, int minute, int second, int offsetHours, int offsetMinutes) {
             return new DateTimeOffset(
                 new DateTime (year, month, day, hour, minute, second, DateTimeKind.Unspecified),
                 new TimeSpan (offsetHours, offsetMinutes, 0)

@@ -33,7 +33,7 @@ public abstract partial class PDFLibrary
 			Parallelogram<CS> par = obj as Parallelogram<CS>;
 			// Compares the three stored points in order; two parallelograms with the same corners
 			// listed in another order are not equal here, see IsEquivalent.
-			return par != null && EqualityComparer<Point<CS>>.Default.Equals(p1, par.p1) && EqualityComparer<Point<CS>>.Default.Equals(p2, par.p2) && EqualityComparer<Point<CS>>.Default.Equals(p3, par.p3);
+			return (object)par != null && EqualityComparer<Point<CS>>.Default.Equals(p1, par.p1) && EqualityComparer<Point<CS>>.Default.Equals(p2, par.p2) && EqualityComparer<Point<CS>>.Default.Equals(p3, par.p3);
 		}
 		public override int GetHashCode()
 		{

@@ -41,7 +41,7 @@ public abstract partial class PDFLibrary
 		public override bool Equals(object obj)
 		{
 			RightAngle<CS> angle = obj as RightAngle<CS>;
-			return angle != null && value == angle.value;
+			return (object)angle != null && value == angle.value;
 		}
 		public override int GetHashCode()
 		{
@@ -103,7 +103,7 @@ public abstract partial class PDFLibrary
 	/// </summary>
 	internal class EnumMap<T> : HashSet<Tuple<int, T>>
 	{
-		public EnumMap(Tuple<int, T>[] collection) : 
+		public EnumMap(params Tuple<int, T>[] collection) : 
 			base(collection)
 		{
 		}

@@ -5,6 +5,7 @@
 #include <cstring>
 #include <fstream>
 #include <random>
+#include <set>
 #include <sstream>
 
 double Obj::num(const std::string& name, double def) const {
@@ -171,7 +172,14 @@ static void token(std::ostream& out, const std::string& s) {
 	out << s.size() << ':' << s;
 }
 
-static void write(std::ostream& out, Obj* o) {
+static void collect(Obj* o, std::set<Obj*>& live) {
+	live.insert(o);
+	for (auto& it : o->lists)
+		for (Obj* c : it.second) collect(c, live);
+}
+
+// References to objects no longer in the tree (deleted since) are left out.
+static void write(std::ostream& out, Obj* o, const std::set<Obj*>& live) {
 	out << "o " << o->kind << ' ' << o->sub << ' ' << o->id << '\n';
 	out.precision(17);
 	for (auto& it : o->nums) {
@@ -191,15 +199,16 @@ static void write(std::ostream& out, Obj* o) {
 	for (auto& it : o->refs) {
 		out << "r ";
 		token(out, it.first);
-		out << ' ' << it.second.size();
-		for (Obj* r : it.second) out << ' ' << r->id;
+		out << ' ' << std::count_if(it.second.begin(), it.second.end(), [&](Obj* r) { return live.count(r); });
+		for (Obj* r : it.second)
+			if (live.count(r)) out << ' ' << r->id;
 		out << '\n';
 	}
 	for (auto& it : o->lists) {
 		out << "l ";
 		token(out, it.first);
 		out << ' ' << it.second.size() << '\n';
-		for (Obj* c : it.second) write(out, c);
+		for (Obj* c : it.second) write(out, c, live);
 	}
 	out << "e\n";
 }
@@ -207,7 +216,9 @@ static void write(std::ostream& out, Obj* o) {
 std::string writeDoc(Doc* d) {
 	std::ostringstream out;
 	out << "PLS-STANDIN 1\n";
-	write(out, d);
+	std::set<Obj*> live;
+	collect(d, live);
+	write(out, d, live);
 	return out.str();
 }
 
@@ -285,7 +296,8 @@ void readDoc(Doc* d, const std::string& text) {
 	for (auto& it : r.ids) d->nextId = std::max(d->nextId, it.first + 1);
 }
 
-// --- copies into another document: the tree first, then its references ----------------------
+// --- copies into another document: the tree first, then its references; what they reach that the
+// source document owns (fonts, bitmaps, destinations, actions) comes along, other pages do not ---
 
 static Obj* copyTree(Obj* o, Doc* to, std::map<Obj*, Obj*>& done) {
 	Obj* c = new Obj(o->kind, o->sub);
@@ -305,7 +317,7 @@ static void fixRefs(Obj* o, Doc* to, std::map<Obj*, Obj*>& done) {
 			Obj* m = nullptr;
 			if (done.count(t)) m = done[t];
 			else if (docOf(t) == to) m = t;
-			else if (t->parent && t->parent->kind == K_DOC) {
+			else if (t->parent && t->parent->kind == K_DOC && t->kind != K_PAGE) {
 				std::string list;
 				for (auto& l : t->parent->lists)
 					if (std::find(l.second.begin(), l.second.end(), t) != l.second.end()) list = l.first;

@@ -37,7 +37,7 @@ template <class F> static void walk(Obj* o, F f) {
 }
 
 // Drops every reference in the document to what the removed objects held, so it saves and opens.
-static void unlink(Doc* d, const std::vector<Obj*>& removed) {
+static void dropRefs(Doc* d, const std::vector<Obj*>& removed) {
 	std::set<Obj*> gone;
 	for (Obj* o : removed) walk(o, [&](Obj* x) { gone.insert(x); });
 	walk(d, [&](Obj* x) {
@@ -190,7 +190,7 @@ API(PLSDocDeletePages, (H handle, int32_t pageNo, int32_t numOfPages, int16_t wi
 		if (wipeOut) create(d, "pages", K_PAGE, 0, index(p))->nums = p->nums;
 		p->remove();
 	}
-	unlink(d, gone);
+	dropRefs(d, gone);
 	touch(d);)
 // The moved pages become pages toPageNo .. toPageNo+numOfPages-1.
 API(PLSDocMovePages, (H handle, int32_t fromPageNo, int32_t numOfPages, int32_t toPageNo),

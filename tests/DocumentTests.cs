@@ -199,6 +199,9 @@ public class DocumentTests
 		Assert.Equal(8, owner.GetPermissions().Count);
 		foreach (var password in new[] { "wrong", "" })
 			Assert.Equal(ErrCode.PDLPDFWrongPassword, Code(() => Open(bytes, password)));
+		var assemble = new HashSet<Document.Permission> { Document.Permission.AssembleDoc };
+		owner.Encrypt("owner", "user", assemble, false, false);   // the set given, not the owner's
+		Assert.True(assemble.SetEquals(owner.GetPermissions()));
 		owner.Decrypt();
 		var plain = Open(owner.Save());
 		Assert.False(plain.IsEncrypted());

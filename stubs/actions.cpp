@@ -1,5 +1,4 @@
-// Part of the plain stand-in for the native engine (see pls.h): destinations, named destinations,
-// actions, the open action and annotations.
+// Part of the plain stand-in for the native engine (pls.h): destinations, actions, open action, annotations.
 #include "pls.h"
 #include <algorithm>
 #include <set>
@@ -34,8 +33,8 @@ static void strList(Obj* o, const std::string& name, int n, const char16_t** v) 
 		if (v[i]) o->strs[name + "." + std::to_string(i)] = utf8(v[i]);
 }
 
-// --- destinations: sub is Destination.Type (-1 for a named one); nums "remote" 1 when the
-// destination is in another document, which local ones (a page ref) and remote ones (a number) keep apart.
+// --- destinations: sub is Destination.Type (-1 for a named one). A local one (ref "page") leads
+// into this document, a remote one (nums "pageNo") into another: nums "remote" 0 or 1.
 
 static Obj* newDest(Doc* d, int sub, bool remote, H* out) {
 	Obj* o = create(d, "pool", K_DEST, sub);

@@ -179,6 +179,7 @@ API(PLSFieldHasValue, (H handle, int32_t* result),
 	case SIG: *result = f->strs.count("cert") != 0; break;
 	default: *result = 0;
 	})
+// Reset puts the defaults back; a check box or radio button group is one field and resets as one.
 API(PLSFieldReset, (H handle),
 	Obj* f = field(handle);
 	switch (f->sub) {

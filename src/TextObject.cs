@@ -136,8 +136,9 @@ public partial class PDFLibrary
 
 			// Only textLength bytes of the 4-byte code buffer are copied; a textLength of 0 gives
 			// an empty array.
-			result.Code = new byte[textLength];
-			Marshal.Copy(pCode, result.Code, 0, textLength);
+			byte[] code = new byte[textLength];
+			Marshal.Copy(pCode, code, 0, textLength);
+			result.Code = code;
 			Marshal.FreeHGlobal(pCode);
 
 			result.Rect = new Rectangle<ContentSpace>(x1, y1, x2, y2);

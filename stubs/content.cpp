@@ -274,25 +274,27 @@ API(PLSDeleteContentObjects, (H* handles_, int32_t num),
 		touch(o);
 	})
 
-// Removes the glyphs whose centre, in page space, lies in the rectangle; a text object left
-// without glyphs goes too.
+// Removes the glyphs whose centre, in page space, lies in the rectangle; a text object that this
+// leaves without glyphs goes too.
 API(PLSPageRedactContent, (H handle, double x1, double y1, double x2, double y2),
 	std::vector<Obj*>& objs = objects(handle);
 	for (Obj* t : ofSub(objs, C_TEXT)) {
 		M& m = t->nums["matrix"];
-		bool any = false;
+		bool any = false, cut = false;
 		for (Obj* l : lines(t)) {
 			std::vector<Obj*>& g = glyphs(l);
 			for (size_t i = 0; i < g.size();) {
 				M r = glyphBox(t, l, g[i]);
 				double cx = (r[0] + r[2]) / 2, cy = (r[1] + r[3]) / 2;
 				double px = m[0] * cx + m[2] * cy + m[4], py = m[1] * cx + m[3] * cy + m[5];
-				if (px >= std::min(x1, x2) && px <= std::max(x1, x2) && py >= std::min(y1, y2) && py <= std::max(y1, y2)) g.erase(g.begin() + i);
+				bool in = px >= std::min(x1, x2) && px <= std::max(x1, x2) && py >= std::min(y1, y2) && py <= std::max(y1, y2);
+				if (in) g.erase(g.begin() + i);
 				else ++i;
+				cut = cut || in;
 			}
 			any = any || !g.empty();
 		}
-		if (!any) objs.erase(std::find(objs.begin(), objs.end(), t));
+		if (cut && !any) objs.erase(std::find(objs.begin(), objs.end(), t));
 	}
 	touch(at(handle, K_PAGE));)
 

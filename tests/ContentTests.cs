@@ -269,12 +269,13 @@ public class ContentTests
 		page.CreateTextObject(null, At(100, 500), "zz", font, 10);
 		page.CreateShapeObject(null, At(100, 500), new[] { new Line<PageSpace>(0, 0, 5, 5) },
 			PathObject.StrokeModeType.On, PathObject.FillModeType.No);
+		page.CreateTextObject(null, At(100, 500), "", font, 10);
 
 		page.Redact(new Rectangle<PageSpace>(115, 720, 105, 690));
 		Assert.Equal("ad", t.Text);
 		Assert.Equal(15, t.GetGlyphOffset(0, 1));
 		page.Redact(new Rectangle<PageSpace>(90, 490, 130, 520));
-		Assert.Equal(new[] { ContentObject.Type.Text, ContentObject.Type.Shape }, page.GetContentObjects().Select(o => o.GetObjectType()));
+		Assert.Equal(new[] { ContentObject.Type.Text, ContentObject.Type.Shape, ContentObject.Type.Text }, page.GetContentObjects().Select(o => o.GetObjectType()));
 	}
 
 	[Fact] // the text model, shapes and style are kept by save and open

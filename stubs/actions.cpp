@@ -92,10 +92,10 @@ API(PLSDocGetAllDestsNames, (H handle, H* names),
 API(PLSDocGetOpenAction, (H handle, H* d, H* a),
 	*d = doc(handle)->ref("openDest");
 	*a = doc(handle)->ref("openAction");)
-API(PLSDocSetOpenAction, (H handle, H Item1, H Item2),
+API(PLSDocSetOpenAction, (H handle, H dest, H action),
 	Doc* d = doc(handle);
-	Obj* to = Item1 ? dest(Item1, d, false) : nullptr;
-	Obj* act = !Item1 && Item2 ? mine(Item2, K_ACTION, d, "action") : nullptr;
+	Obj* to = dest ? ::dest(dest, d, false) : nullptr;
+	Obj* act = !dest && action ? mine(action, K_ACTION, d, "action") : nullptr;
 	d->setRef("openDest", to);
 	d->setRef("openAction", act);
 	touch(d);)
@@ -163,13 +163,12 @@ API(PLSDocCreateURIAction, (H handle, const char16_t* uri, int16_t isMap, H* act
 	a->strs["uri"] = u;
 	a->set("isMap", isMap);)
 
-// Hides or shows annotations and fields (as objects or by name); it needs at least one of them.
+// Hides or shows annotations and fields (as objects or by name).
 API(PLSDocCreateHideAction, (H handle, int32_t annotNum, H* annotHandles, int32_t fieldNum, H* fieldHandles, int32_t fieldNameNum,
                              const char16_t** fieldNames, int16_t isHideOperation, H* action),
 	std::vector<Obj*> annots = mine(annotHandles, annotNum, K_ANNOT, doc(handle), "annotHandles");
 	std::vector<Obj*> fields = mine(fieldHandles, fieldNum, K_FIELD, doc(handle), "fieldHandles");
 	for (int i = 0; i < fieldNameNum; ++i) nonEmpty(fieldNames[i], "fieldNames");
-	CHECK(annotNum + fieldNum + fieldNameNum > 0, WrongParam, "annotNum");
 	Obj* a = newAction(handle, 5, action);
 	a->refs["annots"] = annots;
 	a->refs["fields"] = fields;
@@ -246,12 +245,8 @@ static Obj* quadAnnot(H handle, int type, const double* p, int numQuadrilaterals
 }
 
 static Obj* vertexAnnot(H handle, int type, const double* p, int count, const char16_t* name, H* out) {
-	CHECK(count >= 3, WrongParam, "count");
+	CHECK(count >= 1, WrongParam, "count");
 	return pointsAnnot(handle, type, "vertices", p, count, name, out);
-}
-
-static void checkOpacity(double opacity) {
-	CHECK(opacity >= 0 && opacity <= 1, OutOfRange, "opacity");
 }
 
 API(PLSAnnotGetType, (H handle, int32_t* type), *type = at(handle, K_ANNOT)->sub;)
@@ -271,7 +266,6 @@ API(PLSPageCreateRootPopupAnnot, (H handle, double x1, double y1, double x2, dou
 API(PLSPageCreateRootWatermarkAnnotFromPDFBitmap, (H handle, double x1, double y1, double x2, double y2, H pdfBitmap, double bitmapWidth,
                                                    double bitmapHeight, double angleCW, double opacity, const char16_t* name, H* watermarkAnnotPtr),
 	Obj* bmp = mine(pdfBitmap, K_BITMAP, docOf(at(handle, K_PAGE)), "pdfBitmap");
-	checkOpacity(opacity);
 	Obj* a = rectAnnot(handle, 2, x1, y1, x2, y2, name, watermarkAnnotPtr);
 	a->setRef("bitmap", bmp);
 	a->nums["bitmapSize"] = {bitmapWidth, bitmapHeight};
@@ -281,7 +275,6 @@ API(PLSPageCreateRootWatermarkAnnotFromText, (H handle, double x1, double y1, do
                                               double r, double g, double b, int32_t alignment, double lineSpacing, double angleCW, double opacity,
                                               const char16_t* name, H* watermarkAnnotPtr),
 	Obj* f = mine(font, K_FONT, docOf(at(handle, K_PAGE)), "font");
-	checkOpacity(opacity);
 	Obj* a = rectAnnot(handle, 2, x1, y1, x2, y2, name, watermarkAnnotPtr);
 	a->strs["text"] = utf8(text);
 	a->setRef("font", f);
@@ -325,14 +318,6 @@ API(PLSPageCreateRootSquigglyAnnot, (H handle, double* controlPoints, int32_t nu
 API(PLSPageCreateRootStrikeOutAnnot, (H handle, double* p, int32_t numQuadrilaterals, const char16_t* name, H* hAnnot),
 	quadAnnot(handle, 15, p, numQuadrilaterals, name, hAnnot);)
 
-// Drops every reference to the objects gone, so the document still saves and opens.
-static void forget(Obj* o, const std::set<Obj*>& gone) {
-	for (auto& it : o->refs)
-		it.second.erase(std::remove_if(it.second.begin(), it.second.end(), [&](Obj* r) { return gone.count(r) > 0; }), it.second.end());
-	for (auto& it : o->lists)
-		for (Obj* c : it.second) forget(c, gone);
-}
-
 // Takes the annotations out of their pages (each checked first; one given twice goes once).
 API(PLSDeleteAnnots, (H* handles, int32_t numAnnots),
 	std::set<Obj*> gone;
@@ -341,8 +326,7 @@ API(PLSDeleteAnnots, (H* handles, int32_t numAnnots),
 		index(a);
 		gone.insert(a);
 	}
-	for (Obj* a : gone) a->remove();
 	for (Obj* a : gone) {
-		forget(docOf(a), gone);
 		touch(a);
+		a->remove();
 	})

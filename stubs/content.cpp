@@ -370,10 +370,10 @@ PATH_RGB(PLSPathObjectGetStrokeColorRGB, PLSPathObjectSetStrokeColorRGB, "stroke
 PATH_RGB(PLSPathObjectGetFillColorRGB, PLSPathObjectSetFillColorRGB, "fillColor")
 
 // Phase first, then the dash lengths (none: solid).
-API(PLSPathObjectGetLineDashPattern, (H handle1, H* handle),
-	M p = path(handle1)->nums["dash"];
+API(PLSPathObjectGetLineDashPattern, (H handle, H* out),
+	M p = path(handle)->nums["dash"];
 	if (p.empty()) p = {0};
-	*handle = doubles(p);)
+	*out = doubles(p);)
 API(PLSPathObjectSetLineDashPattern, (H handle, double* p, int32_t numP),
 	CHECK(p && numP >= 1, WrongParam, "p");
 	path(handle)->nums["dash"] = M(p, p + numP);

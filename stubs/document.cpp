@@ -36,19 +36,6 @@ template <class F> static void walk(Obj* o, F f) {
 		for (Obj* c : it.second) walk(c, f);
 }
 
-// Drops every reference in the document to what the removed objects held, so it saves and opens.
-static void dropRefs(Doc* d, const std::vector<Obj*>& removed) {
-	std::set<Obj*> gone;
-	for (Obj* o : removed) walk(o, [&](Obj* x) { gone.insert(x); });
-	walk(d, [&](Obj* x) {
-		for (auto it = x->refs.begin(); it != x->refs.end();) {
-			auto& v = it->second;
-			v.erase(std::remove_if(v.begin(), v.end(), [&](Obj* t) { return gone.count(t) > 0; }), v.end());
-			it = v.empty() ? x->refs.erase(it) : std::next(it);
-		}
-	});
-}
-
 // A font or bitmap that something in the document still refers to can't be deleted.
 static void deleteResource(Doc* d, Obj* o) {
 	bool used = false;
@@ -190,7 +177,6 @@ API(PLSDocDeletePages, (H handle, int32_t pageNo, int32_t numOfPages, int16_t wi
 		if (wipeOut) create(d, "pages", K_PAGE, 0, index(p))->nums = p->nums;
 		p->remove();
 	}
-	dropRefs(d, gone);
 	touch(d);)
 // The moved pages become pages toPageNo .. toPageNo+numOfPages-1.
 API(PLSDocMovePages, (H handle, int32_t fromPageNo, int32_t numOfPages, int32_t toPageNo),

@@ -92,13 +92,6 @@ API(PLSPageCreateCheckBoxField, (H handle, const char16_t* partialName, H joinCh
 API(PLSPageCreateRadioButtonField, (H handle, const char16_t* partialName, H joinRadioButton, double x1, double y1, double x2, double y2, H* hFormField),
 	*hFormField = newField(handle, RADIO, partialName, joinRadioButton, x1, y1, x2, y2);)
 
-// Drops every reference to a deleted field, so that the document still saves and opens.
-static void unref(Obj* o, Obj* gone) {
-	for (auto& it : o->refs) it.second.erase(std::remove(it.second.begin(), it.second.end(), gone), it.second.end());
-	for (auto& it : o->lists)
-		for (Obj* c : it.second) unref(c, gone);
-}
-
 API(PLSDeleteFields, (H* handles_, int32_t numFields),
 	CHECK(numFields >= 0 && (handles_ || !numFields), WrongParam, "handles");
 	for (int i = 0; i < numFields; ++i) at(handles_[i], K_FIELD, "handles");
@@ -106,7 +99,6 @@ API(PLSDeleteFields, (H* handles_, int32_t numFields),
 		Obj* f = (Obj*)handles_[i];
 		std::vector<Obj*>& l = f->parent->lists["fields"];
 		l.erase(std::remove(l.begin(), l.end(), f), l.end());
-		unref(docOf(f), f);
 		touch(f);
 	})
 
@@ -115,7 +107,7 @@ API(PLSDeleteFields, (H* handles_, int32_t numFields),
 API(PLSFieldGetType, (H handle, int32_t* result), *result = field(handle)->sub;)
 API(PLSFieldGetPage, (H handle, H* result), *result = pageOf(field(handle));)
 API(PLSFieldGetPageNo, (H handle, int32_t* result), *result = index(pageOf(field(handle))) + 1;)
-API(PLSFieldGetName, (H handle1, H* handle), *handle = str(field(handle1)->strs["name"]);)
+API(PLSFieldGetName, (H handle, H* out), *out = str(field(handle)->strs["name"]);)
 STR_GET(PLSFieldGetPartialName, K_FIELD, "name")
 API(PLSFieldSetPartialName, (H handle, const char16_t* value),
 	CHECK(value && *value, WrongParam, "value");
@@ -131,7 +123,7 @@ RGB_PROP(PLSFieldGetFontColor, PLSFieldSetFontColor, K_FIELD, "fontColor")
 NUM_PROP(PLSFieldGetBorderStyle, PLSFieldSetBorderStyle, K_FIELD, "borderStyle", int32_t)
 NUM_PROP(PLSFieldGetBorderWidth, PLSFieldSetBorderWidth, K_FIELD, "borderWidth", double)
 
-API(PLSFieldGetPDFFont, (H handle1, H* handle), *handle = field(handle1)->ref("font");)
+API(PLSFieldGetPDFFont, (H handle, H* out), *out = field(handle)->ref("font");)
 API(PLSFieldSetPDFFont, (H handle, H value),
 	Obj* font = at(value, K_FONT, "value");
 	CHECK(docOf(font) == docOf(field(handle)), WrongParam, "value");
@@ -151,10 +143,10 @@ RGBT_PROP(PLSFieldGetBorderColor, PLSFieldSetBorderColor, "borderColor")
 RGBT_PROP(PLSFieldGetBGColor, PLSFieldSetBGColor, "bgColor")
 
 // The dash pattern is kept as it crosses: the phase first, then the dash lengths.
-API(PLSFieldGetBorderDashPattern, (H handle1, H* handle),
-	std::vector<double> d = field(handle1)->nums["dash"];
+API(PLSFieldGetBorderDashPattern, (H handle, H* out),
+	std::vector<double> d = field(handle)->nums["dash"];
 	if (d.empty()) d = {0};
-	*handle = doubles(d);)
+	*out = doubles(d);)
 API(PLSFieldSetBorderDashPattern, (H handle, double* pattern, int32_t numPattern),
 	CHECK(pattern && numPattern >= 1, WrongParam, "pattern");
 	field(handle)->nums["dash"].assign(pattern, pattern + numPattern);

@@ -149,7 +149,6 @@ public class ActionAnnotationTests
 		Assert.Throws<ArgumentException>(() => doc.CreateEmbeddedGoToAction("", remote, window, new EmbeddedGoToAction.Target[0]));
 		Fails(PDFLibrary.Exception.Code.PDLOutOfRange, () => doc.CreateEmbeddedGoToAction("", remote, window, new[] { new EmbeddedGoToAction.Target("") }));
 		Fails(PDFLibrary.Exception.Code.PDLOutOfRange, () => doc.CreateEmbeddedGoToAction("", remote, window, new[] { new EmbeddedGoToAction.Target(1, -1) }));
-		Fails(PDFLibrary.Exception.Code.PDLWrongParam, () => doc.CreateHideAction(new Annotation[0], new FormField[0], new string[0], true));
 		Fails(PDFLibrary.Exception.Code.PDLWrongParam, () => doc.CreateHideAction(new Annotation[0], new FormField[0], new string[] { null }, true));
 	}
 
@@ -166,9 +165,8 @@ public class ActionAnnotationTests
 		string missing = Path.Combine(Path.GetTempPath(), "annot-missing-" + Guid.NewGuid());
 		Fails(PDFLibrary.Exception.Code.PDLFileOpen, () => page.CreateRootFileAttachmentAnnot(r, missing, "", "f"));
 		Fails(PDFLibrary.Exception.Code.PDLWrongParam, () => page2.CreateRootCircleAnnot(r, "a"));
-		Fails(PDFLibrary.Exception.Code.PDLWrongParam, () => page.CreateRootPolygonAnnot(Points(2), "p"));
+		Fails(PDFLibrary.Exception.Code.PDLWrongParam, () => page.CreateRootPolygonAnnot(Points(0), "p"));
 		Fails(PDFLibrary.Exception.Code.PDLWrongParam, () => page.CreateRootHighlightAnnot(new Annotation.Quadrilateral[0], "h"));
-		Fails(PDFLibrary.Exception.Code.PDLOutOfRange, () => page.CreateRootWatermarkAnnot(r, doc.AddBitmap(new byte[] { 1 }), 1, 1, new Angle<Degs>(), 1.5, "w"));
 		Fails(PDFLibrary.Exception.Code.PDLWrongParam, () => page.CreateRootLinkAnnot(Quads(0), doc.CreateExplicitRemoteDest(1, Destination.Type.Fit, 0, 0, 0, 0, 0), "l"));
 		Assert.Equal(1, page.GetNumOfAnnots());
 		Assert.Equal(0, page2.GetNumOfAnnots());

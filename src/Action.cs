@@ -30,6 +30,21 @@ public abstract partial class PDFLibrary
 			new Tuple<int, Type>(8, Type.ResetForm)
 		);
 		/// <summary>
+		/// Where the target or launched document of a go-to or launch action opens: replacing the
+		/// current one, in a new window, or as the viewer's preference decides.
+		/// </summary>
+		public enum DestinationWindow
+		{
+			Current,
+			New,
+			UserPreference
+		}
+		internal static EnumMap<DestinationWindow> mapDestinationWindow = new EnumMap<DestinationWindow>(
+			new Tuple<int, DestinationWindow>(0, DestinationWindow.Current),
+			new Tuple<int, DestinationWindow>(1, DestinationWindow.New),
+			new Tuple<int, DestinationWindow>(2, DestinationWindow.UserPreference)
+		);
+		/// <summary>
 		/// Builds the subclass that matches the native action type; a zero handle gives null.
 		/// </summary>
 		internal static Action Create(IntPtr handle)
@@ -84,42 +99,12 @@ public abstract partial class PDFLibrary
 		internal RemoteGoToAction(IntPtr handle) : base(handle)
 		{
 		}
-		/// <summary>
-		/// Where the target document opens: replacing the current one, in a new window, or as
-		/// the viewer's preference decides.
-		/// </summary>
-		public enum DestinationWindow
-		{
-			Current,
-			New,
-			UserPreference
-		}
-		internal static EnumMap<DestinationWindow> mapDestinationWindow = new EnumMap<DestinationWindow>(
-			new Tuple<int, DestinationWindow>(0, DestinationWindow.Current),
-			new Tuple<int, DestinationWindow>(1, DestinationWindow.New),
-			new Tuple<int, DestinationWindow>(2, DestinationWindow.UserPreference)
-		);
 	}
 	public class EmbeddedGoToAction : Action
 	{
 		internal EmbeddedGoToAction(IntPtr handle) : base(handle)
 		{
 		}
-		/// <summary>
-		/// Where the target document opens: replacing the current one, in a new window, or as
-		/// the viewer's preference decides.
-		/// </summary>
-		public enum DestinationWindow
-		{
-			Current,
-			New,
-			UserPreference
-		}
-		internal static EnumMap<DestinationWindow> mapDestinationWindow = new EnumMap<DestinationWindow>(
-			new Tuple<int, DestinationWindow>(0, DestinationWindow.Current),
-			new Tuple<int, DestinationWindow>(1, DestinationWindow.New),
-			new Tuple<int, DestinationWindow>(2, DestinationWindow.UserPreference)
-		);
 		/// <summary>
 		/// One step on the way to the target document: up to the parent, or down to a child
 		/// named as an embedded file or as a file attachment annotation on a page.
@@ -213,21 +198,6 @@ public abstract partial class PDFLibrary
 		internal LaunchAction(IntPtr handle) : base(handle)
 		{
 		}
-		/// <summary>
-		/// Where a launched document opens: replacing the current one, in a new window, or as
-		/// the viewer's preference decides.
-		/// </summary>
-		public enum DestinationWindow
-		{
-			Current,
-			New,
-			UserPreference
-		}
-		internal static EnumMap<DestinationWindow> mapDestinationWindow = new EnumMap<DestinationWindow>(
-			new Tuple<int, DestinationWindow>(0, DestinationWindow.Current),
-			new Tuple<int, DestinationWindow>(1, DestinationWindow.New),
-			new Tuple<int, DestinationWindow>(2, DestinationWindow.UserPreference)
-		);
 		/// <summary>
 		/// What Windows does with the launched file.
 		/// </summary>

@@ -252,7 +252,7 @@ static Obj* vertexAnnot(H handle, int type, const double* p, int count, const ch
 API(PLSAnnotGetType, (H handle, int32_t* type), *type = at(handle, K_ANNOT)->sub;)
 API(PLSPageGetNumOfAnnots, (H handle, int32_t* numOfAnnots), *numOfAnnots = at(handle, K_PAGE)->lists["annots"].size();)
 API(PLSPageGetAnnots, (H handle, int32_t annotNo, int32_t numOfAnnots, H* annotationArray),
-	fill(at(handle, K_PAGE)->lists["annots"], annotNo, numOfAnnots, annotationArray);)
+	fill(at(handle, K_PAGE)->lists["annots"], annotNo, numOfAnnots, annotationArray, true);)
 API(PLSPageGetAllAnnots, (H handle, H* arrayPtr), *arrayPtr = handles(at(handle, K_PAGE)->lists["annots"]);)
 
 // A link leads to a destination of this document or runs an action: exactly one of them.

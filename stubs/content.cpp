@@ -193,12 +193,12 @@ static double width(Obj* t, Obj* l) {
 static std::vector<Obj*>& objects(H h) { return at(h, K_PAGE)->lists["objects"]; }
 
 API(PLSPageGetNumOfContentObjects, (H handle, int32_t* num), *num = objects(handle).size();)
-API(PLSPageGetContentObjects, (H handle, int32_t first, int32_t num, H* out), fill(objects(handle), first, num, out);)
+API(PLSPageGetContentObjects, (H handle, int32_t first, int32_t num, H* out), fill(objects(handle), first, num, out, true);)
 API(PLSPageGetAllContentObjects, (H handle, H* arrayPtr), *arrayPtr = handles(objects(handle));)
 
 #define KIND_LISTS(Kind, sub) \
 	API(PLSPageGetNumOf##Kind##Objects, (H handle, int32_t* num), *num = ofSub(objects(handle), sub).size();) \
-	API(PLSPageGet##Kind##Objects, (H handle, int32_t first, int32_t num, H* out), fill(ofSub(objects(handle), sub), first, num, out);) \
+	API(PLSPageGet##Kind##Objects, (H handle, int32_t first, int32_t num, H* out), fill(ofSub(objects(handle), sub), first, num, out, true);) \
 	API(PLSPageGetAll##Kind##Objects, (H handle, H* arrayPtr), *arrayPtr = handles(ofSub(objects(handle), sub));)
 
 KIND_LISTS(Text, C_TEXT)

@@ -149,7 +149,8 @@ void checkRange(int first, int num, int size) {
 	CHECK(num >= 0 && first + num <= size, OutOfRange, std::to_string(num));
 }
 
-void fill(const std::vector<Obj*>& list, int first, int num, H* out) {
+void fill(const std::vector<Obj*>& list, int first, int num, H* out, bool fewer) {
+	if (fewer) num = std::min<int>(num, list.size() - first);  // the slots past the end stay zero
 	checkRange(first, num, list.size());
 	std::copy(list.begin() + first, list.begin() + first + num, out);
 }

@@ -94,7 +94,7 @@ Obj* create(Obj* parent, const std::string& list, int kind, int sub = 0, int pos
 void touch(Obj* o);                                 // marks its document modified
 int index(Obj* o);                                  // position in its parent's list
 void checkRange(int first, int num, int size);      // OutOfRange unless [first, first+num) fits
-void fill(const std::vector<Obj*>& list, int first, int num, H* out);
+void fill(const std::vector<Obj*>& list, int first, int num, H* out, bool fewer = false);  // fewer: a count past the end fills what there is
 std::vector<Obj*> ofSub(const std::vector<Obj*>& list, int sub);
 void report(Progress cb, void* ctx);                // 0, 50, 100; a 0 answer fails with Aborted
 H bitmap(int width, int height, int colorModel, double x1, double y1, double x2, double y2);

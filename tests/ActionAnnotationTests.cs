@@ -171,7 +171,9 @@ public class ActionAnnotationTests
 		Assert.Equal(1, page.GetNumOfAnnots());
 		Assert.Equal(0, page2.GetNumOfAnnots());
 		Fails(PDFLibrary.Exception.Code.PDLOutOfRange, () => page.GetAnnot(1));
-		Fails(PDFLibrary.Exception.Code.PDLOutOfRange, () => page.GetAnnots(0, 2));
+		Annotation[] two = page.GetAnnots(0, 2);
+		Assert.IsType<SquareAnnot>(two[0]);
+		Assert.Null(two[1]);
 
 		page2.CreateRootCircleAnnot(r, "");
 		page2.CreateRootCircleAnnot(r, "");

@@ -183,10 +183,11 @@ public class ContentTests
 			() => t.GetMetrics(0, 2), () => t.RemoveGlyph(0, -1), () => t.AddGlyph(0, 3, glyph),
 			() => t.SetGlyphOffset(0, 2, 1, true), () => t.GetNumOfGlyphs(1),
 			() => s.GetSegments(0, 2), () => s.AddSegment(2, new Line<ContentSpace>(0, 0, 1, 1)), () => s.RemoveSegments(1, 1),
-			() => page.GetContentObjects(1, 2), () => page.GetTextObject(1) })
+			() => page.GetTextObject(1) })
 			Fails(Err.PDLOutOfRange, call);
 		Assert.Equal("ab", t.Text);
 		Assert.Equal(1, s.GetNumOfSegments());
+		Assert.Equal(new ContentObject.Type?[] { ContentObject.Type.Shape, null }, page.GetContentObjects(1, 2).Select(o => o?.GetObjectType()));
 	}
 
 	[Fact] // J12

@@ -407,8 +407,8 @@ API(PLSDocCreate, (const char16_t* creator, int32_t maxNumOfSnapshots, int16_t t
 
 // Opens the text form; an encrypted document needs its owner password (all permissions) or its
 // user password (the permissions it was given).
-static void open(const std::string& text, const char16_t* password, int32_t maxNumOfSnapshots, H* handle,
-              Progress callback, H context) {
+static void open(const std::string& text, int16_t asReadOnly, const char16_t* password, int32_t maxNumOfSnapshots,
+              H* handle, Progress callback, H context) {
 	report(callback, context);
 	Doc* d = new Doc();
 	try {
@@ -423,18 +423,19 @@ static void open(const std::string& text, const char16_t* password, int32_t maxN
 		throw;
 	}
 	d->maxSnapshots = maxNumOfSnapshots;
+	d->readOnly = asReadOnly;
 	*handle = d;
 }
 
 API(PLSDocOpenFromFile, (const char16_t* inFilePath, int16_t asReadOnly, int32_t maxNumOfSnapshots, int16_t textBlocksEnabled,
                          const char16_t* password, H* handle, Progress callback, H context),
 	std::string path = utf8(inFilePath);
-	open(readFile(path), password, maxNumOfSnapshots, handle, callback, context);
+	open(readFile(path), asReadOnly, password, maxNumOfSnapshots, handle, callback, context);
 	((Doc*)*handle)->path = path;)
 API(PLSDocOpenFromMemory, (uint8_t* memory, int32_t memoryLength, int16_t asReadOnly, int32_t maxNumOfSnapshots,
                            int16_t textBlocksEnabled, const char16_t* password, H* handle, Progress callback, H context),
 	CHECK(memory && memoryLength >= 0, WrongParam, "memory");
-	open(std::string((const char*)memory, memoryLength), password, maxNumOfSnapshots, handle, callback, context);)
+	open(std::string((const char*)memory, memoryLength), asReadOnly, password, maxNumOfSnapshots, handle, callback, context);)
 
 static std::string save(Doc* d, Progress callback, H context) {
 	report(callback, context);
@@ -452,6 +453,7 @@ static void saveTo(Doc* d, const std::string& path, Progress callback, H context
 }
 
 API(PLSDocSave, (H handle, Progress callback, H context),
+	CHECK(!doc(handle)->readOnly, FileReadOnly, "path");
 	CHECK(!doc(handle)->path.empty(), FileSave, "path");
 	saveTo(doc(handle), doc(handle)->path, callback, context);)
 API(PLSDocSaveToFile, (H handle, const char16_t* outFilePath, Progress callback, H context),

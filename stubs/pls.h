@@ -12,7 +12,7 @@ typedef int32_t (*Progress)(void* context, int32_t reserved, int32_t progress);
 
 // Error numbers of PDFLibrary.Exception.Code.
 enum Code { Aborted = 1014, OutOfRange = 3004, NotFound = 3006, WrongParam = 3008, WrongFormat = 3015,
-            WrongPassword = 3026, FileOpen = 3037, FileSave = 3038 };
+            WrongPassword = 3026, FileOpen = 3037, FileSave = 3038, FileReadOnly = 3041 };
 
 // What a handle points at; PLSCloseHandle frees all but objects of a document.
 enum Tag { T_STR = 1, T_MEM, T_ERR, T_BMP, T_OBJ };
@@ -47,13 +47,15 @@ struct Obj : Handle {
 };
 
 // The root object, with what is not saved: snapshots, the file it came from, the modified flag
-// and the permissions of the password it was opened with (-1: those it holds).
+// the permissions of the password it was opened with (-1: those it holds) and whether it was
+// opened read-only (not saved over its file).
 struct Doc : Obj {
 	std::vector<std::string> undo, redo;
 	std::string path;
 	bool modified = false;
 	int maxSnapshots = 0;
 	int openPerm = -1;
+	bool readOnly = false;
 	long nextId = 1;
 	Doc() : Obj(K_DOC) {}
 };

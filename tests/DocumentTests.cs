@@ -64,6 +64,10 @@ public class DocumentTests
 		opened.CreatePage(0);
 		opened.Save("");
 		Assert.Equal(3, new Document(path, false, 0, false).GetNumOfPages());
+		var readOnly = new Document(path, true, 0, false);
+		readOnly.CreatePage(0);
+		Assert.Equal(ErrCode.PDLFileReadOnly, Code(() => readOnly.Save("")));
+		Assert.Equal(3, new Document(path, false, 0, false).GetNumOfPages());
 		File.Delete(path);
 	}
 

@@ -247,8 +247,16 @@ API(PLSPageCreateShapeObject, (H handle, H nextObjectPtr, double a, double b, do
 	at(handle, K_PAGE);
 	CHECK(numCurves >= 0 && (controlPoints || !numCurves), WrongParam, "controlPoints");
 	checkModes(strokeMode, fillMode);
+	double det = a * d - b * c;
+	CHECK(det != 0, WrongParam, "transMatrix");
+	M pts(controlPoints, controlPoints + 8 * numCurves);
+	for (size_t i = 0; i < pts.size(); i += 2) {  // page points into content space: the matrix's inverse
+		double x = pts[i] - e, y = pts[i + 1] - f;
+		pts[i] = (d * x - c * y) / det;
+		pts[i + 1] = (a * y - b * x) / det;
+	}
 	Obj* s = place(handle, nextObjectPtr, C_SHAPE, a, b, c, d, e, f);
-	s->nums["segments"] = M(controlPoints, controlPoints + 8 * numCurves);
+	s->nums["segments"] = pts;
 	s->set("strokeMode", strokeMode);
 	s->set("fillMode", fillMode);
 	*shapeObjectPtr = s;)

@@ -104,8 +104,10 @@ public class ContentTests
 	{
 		var (doc, page, font) = NewPage();
 		var shape = page.CreateShapeObject(null, new Matrix<ContentSpace, PageSpace>(2, 0, 0, 2, 100, 100),
-			new[] { new Curve<PageSpace>(0, 0, 5, 20, 10, -5, 10, 10) }, PathObject.StrokeModeType.On, PathObject.FillModeType.No);
+			new[] { new Curve<PageSpace>(100, 100, 110, 140, 120, 90, 120, 120) }, PathObject.StrokeModeType.On, PathObject.FillModeType.No);
 		Rect(shape.GetRect(), 0, -5, 10, 20);
+		Fails(Err.PDLWrongParam, () => page.CreateShapeObject(null, new Matrix<ContentSpace, PageSpace>(1, 2, 2, 4, 0, 0),
+			new[] { new Line<PageSpace>(0, 0, 1, 1) }, PathObject.StrokeModeType.On, PathObject.FillModeType.No));
 
 		var m = shape.Transformation;
 		shape.Rotate(new Angle<Degs>(90, true), new Point<ContentSpace>(10, 0));

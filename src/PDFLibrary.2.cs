@@ -50,12 +50,12 @@ public abstract partial class PDFLibrary
 		{
 			get
 			{
-				int ccwDegs = 0;
-				Exception.Test(PDFLibrary.PLSPageGetRotation(handle, ref ccwDegs));
+				int cwDegs = 0;
+				Exception.Test(PDFLibrary.PLSPageGetRotation(handle, ref cwDegs));
 
-				// The native getter reports the angle counterclockwise, and the second constructor
-				// argument marks the value as counterclockwise.
-				return new RightAngle<Degs>((double)ccwDegs, true);
+				// The native getter reports the angle clockwise, as the setter sends it, and the
+				// second constructor argument marks the value as clockwise.
+				return new RightAngle<Degs>((double)cwDegs, true);
 			}
 			set
 			{

@@ -52,6 +52,11 @@ public abstract partial class PDFLibrary
                 return value;
             }
 			set {
+                // Refuses a value that is not a quarter multiple, as the constructors do.
+                if (value % (new CS().UnitsPerCircle / 4.0) != 0.0)
+                {
+                    throw new ArgumentException();
+                }
                 this.value = NormalizeAngle<CS>(value);
             }
 		}
@@ -63,6 +68,10 @@ public abstract partial class PDFLibrary
 			}
 			set
 			{
+				if (value % (new CS().UnitsPerCircle / 4.0) != 0.0)
+				{
+					throw new ArgumentException();
+				}
 				this.value = NormalizeAngle<CS>(new CS().UnitsPerCircle - value);
 			}
 		}

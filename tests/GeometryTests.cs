@@ -14,12 +14,16 @@ public class GeometryTests
 		Assert.Equal(20, new Angle<Degs>(350, true).Diff(new Angle<Degs>(10, true)));
 		Assert.Equal(90, (angle + new Angle<Degs>(540, true)).CW);
 		Assert.Equal(angle, new Angle<Degs>(-90, true));
+		Assert.False(angle.Equals(null));
 
 		RightAngle<Degs> right = new RightAngle<Degs>(-90, true);
 		Assert.Equal(270, right.CW);
 		Assert.Equal(right, new Angle<Degs>(270, true).ToRightAngle());
 		Assert.Throws<ArgumentException>(() => new RightAngle<Degs>(45, true));
 		Assert.Throws<ArgumentException>(() => new RightAngle<Degs>(new Angle<Degs>(100, true)));
+		Assert.Throws<ArgumentException>(() => right.CW = 45);
+		Assert.Throws<ArgumentException>(() => right.CCW = 100);
+		Assert.Equal(270, right.CW);
 	}
 
 	[Fact]
@@ -55,6 +59,7 @@ public class GeometryTests
 		Curve<PageSpace> reversed = new Curve<PageSpace>(3, 1, 1, 4, 5, -2, 0, 0);
 		Assert.True(curve.IsEquivalent(reversed));
 		Assert.False(curve.Equals(reversed));
+		Assert.False(curve.Equals(null));
 		Assert.Throws<ArgumentException>(() => curve.Scale(-1));
 
 		Parallelogram<PageSpace> rect = new Parallelogram<PageSpace>(new Point<PageSpace>(0, 0), new Point<PageSpace>(2, 0), new Point<PageSpace>(2, 1));

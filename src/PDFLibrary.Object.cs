@@ -16,15 +16,20 @@ public abstract partial class PDFLibrary
             if (handle != IntPtr.Zero) {
                 int num = 0;
                 IntPtr data = IntPtr.Zero;
-                // The length is read first because the unmanaged buffer below is sized from it.
-                Exception.Test (PLSMemGetLen (handle, ref num));
-                data = Marshal.AllocHGlobal (num);
-                Exception.Test (PLSMemGetBytes (handle, ref data));
+                try {
+                    // The length is read first because the unmanaged buffer below is sized from it.
+                    Exception.Test (PLSMemGetLen (handle, ref num));
+                    data = Marshal.AllocHGlobal (num);
+                    Exception.Test (PLSMemGetBytes (handle, ref data));
 
-                ret = new byte [num];
-                Marshal.Copy (data, ret, 0, num);
-                // The handle is closed here, so a caller must not use it after this call.
-                PLSCloseHandle (handle);
+                    ret = new byte [num];
+                    Marshal.Copy (data, ret, 0, num);
+                } finally {
+                    // The buffer is freed and the handle closed here, also when a native call
+                    // fails, so a caller must not use the handle after this call.
+                    Marshal.FreeHGlobal (data);
+                    PLSCloseHandle (handle);
+                }
             }
 
             return ret;

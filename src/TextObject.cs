@@ -116,30 +116,34 @@ public partial class PDFLibrary
 			double x1 = 0d, y1 = 0d, x2 = 0d, y2 = 0d;
 			double x1B = 0d, x2B = 0d, yB = 0d;
 
-			Exception.Test(PLSTextObjectGetGlyph(handle,
-													lineNo,
-													glyphNo,
-													pText,
-													pCode,
-													ref textLength,
-													ref x1, ref y1, ref x2, ref y2,
-													ref x1B, ref x2B, ref yB));
-
 			GlyphMetrics result = new GlyphMetrics();
+			try
+			{
+				Exception.Test(PLSTextObjectGetGlyph(handle,
+														lineNo,
+														glyphNo,
+														pText,
+														pCode,
+														ref textLength,
+														ref x1, ref y1, ref x2, ref y2,
+														ref x1B, ref x2B, ref yB));
 
-			// Reads the text buffer as a null-terminated UTF-16 string, so at most four characters
-			// fit before the terminator in 10 bytes.
-			result.Text = Marshal.PtrToStringUni(pText);
-			// Each buffer is freed only after it has been read. If Exception.Test throws, neither
-			// buffer is freed.
-			Marshal.FreeHGlobal(pText);
+				// Reads the text buffer as a null-terminated UTF-16 string, so at most four characters
+				// fit before the terminator in 10 bytes.
+				result.Text = Marshal.PtrToStringUni(pText);
 
-			// Only textLength bytes of the 4-byte code buffer are copied; a textLength of 0 gives
-			// an empty array.
-			byte[] code = new byte[textLength];
-			Marshal.Copy(pCode, code, 0, textLength);
-			result.Code = code;
-			Marshal.FreeHGlobal(pCode);
+				// Only textLength bytes of the 4-byte code buffer are copied; a textLength of 0 gives
+				// an empty array.
+				byte[] code = new byte[textLength];
+				Marshal.Copy(pCode, code, 0, textLength);
+				result.Code = code;
+			}
+			finally
+			{
+				// Each buffer is freed after it has been read, and also when Exception.Test throws.
+				Marshal.FreeHGlobal(pText);
+				Marshal.FreeHGlobal(pCode);
+			}
 
 			result.Rect = new Rectangle<ContentSpace>(x1, y1, x2, y2);
 			// The baseline is horizontal, running from x1B to x2B at height yB.
@@ -225,15 +229,20 @@ public partial class PDFLibrary
 			IntPtr pCode = Marshal.AllocHGlobal(code.Length);
 			Marshal.Copy(code, 0, pCode, code.Length);
 			IntPtr pText = Marshal.StringToHGlobalUni(text);
-			Exception.Test(PLSTextObjectAddGlyph(handle,
-													lineNo,
-													glyphNo,
-													pText,
-													pCode));
-			// Both buffers are freed after the call returns. If Exception.Test throws, they are
-			// not freed.
-			Marshal.FreeHGlobal(pCode);
-			Marshal.FreeHGlobal(pText);
+			try
+			{
+				Exception.Test(PLSTextObjectAddGlyph(handle,
+														lineNo,
+														glyphNo,
+														pText,
+														pCode));
+			}
+			finally
+			{
+				// Both buffers are freed after the call returns, also when Exception.Test throws.
+				Marshal.FreeHGlobal(pCode);
+				Marshal.FreeHGlobal(pText);
+			}
 		}
 
 		public void RemoveGlyph(int lineNo, int glyphNo)

@@ -68,11 +68,8 @@ public abstract partial class PDFLibrary
 			}
 			set
 			{
-				if (value % (new CS().UnitsPerCircle / 4.0) != 0.0)
-				{
-					throw new ArgumentException();
-				}
-				this.value = NormalizeAngle<CS>(new CS().UnitsPerCircle - value);
+				// Goes through CW, so the same quarter check applies.
+				CW = new CS().UnitsPerCircle - value;
 			}
 		}
 		/// <summary>

@@ -536,10 +536,10 @@ using System;
 			{
 				IntPtr handleCheckBoxes = IntPtr.Zero;
 				Exception.Test(PLSCheckBoxFieldGetAllGroupCheckBoxes(handle, ref handleCheckBoxes));
-				IntPtr[] handleCheckBoxeS = Object.ToHandles(handleCheckBoxes);
-				CheckBoxField[] checkBoxes = new CheckBoxField[handleCheckBoxeS.Length];
-				for (int i = 0; i < handleCheckBoxeS.Length; i++) {
-					checkBoxes[i] = new CheckBoxField(handleCheckBoxeS[i]);
+				IntPtr[] checkBoxHandles = Object.ToHandles(handleCheckBoxes);
+				CheckBoxField[] checkBoxes = new CheckBoxField[checkBoxHandles.Length];
+				for (int i = 0; i < checkBoxHandles.Length; i++) {
+					checkBoxes[i] = new CheckBoxField(checkBoxHandles[i]);
 				}
 				return checkBoxes;
 			}
@@ -641,10 +641,10 @@ using System;
 			{
 				IntPtr handleRadioButtons = IntPtr.Zero;
 				Exception.Test(PLSRadioButtonFieldGetAllGroupRadioButtons(handle, ref handleRadioButtons));
-				IntPtr[] handleRadioButtonS = Object.ToHandles(handleRadioButtons);
-				RadioButtonField[] radioButtons = new RadioButtonField[handleRadioButtonS.Length];
-				for (int i = 0; i < handleRadioButtonS.Length; i++) {
-					radioButtons[i] = new RadioButtonField(handleRadioButtonS[i]);
+				IntPtr[] radioButtonHandles = Object.ToHandles(handleRadioButtons);
+				RadioButtonField[] radioButtons = new RadioButtonField[radioButtonHandles.Length];
+				for (int i = 0; i < radioButtonHandles.Length; i++) {
+					radioButtons[i] = new RadioButtonField(radioButtonHandles[i]);
 				}
 				return radioButtons;
 			}

@@ -68,20 +68,18 @@ public partial class PDFLibrary
 
 		public string GetName()
 		{
-			// The local named handle hides the field of the same name, so this.handle is the
-			// field's own native handle.
-			IntPtr handle = IntPtr.Zero;
-			Exception.Test(PLSFieldGetName(this.handle, ref handle));
-			return ToString(handle);
+			IntPtr name = IntPtr.Zero;
+			Exception.Test(PLSFieldGetName(handle, ref name));
+			return ToString(name);
 		}
 
 		public string PartialName
 		{
 			get
 			{
-				IntPtr handle = IntPtr.Zero;
-				Exception.Test(PLSFieldGetPartialName(this.handle, ref handle));
-				return ToString(handle);
+				IntPtr partialName = IntPtr.Zero;
+				Exception.Test(PLSFieldGetPartialName(handle, ref partialName));
+				return ToString(partialName);
 			}
 			set
 			{
@@ -93,9 +91,9 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				IntPtr handle = IntPtr.Zero;
-				Exception.Test(PLSFieldGetAltName(this.handle, ref handle));
-				return ToString(handle);
+				IntPtr altName = IntPtr.Zero;
+				Exception.Test(PLSFieldGetAltName(handle, ref altName));
+				return ToString(altName);
 			}
 			set
 			{
@@ -107,9 +105,9 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				IntPtr handle = IntPtr.Zero;
-				Exception.Test(PLSFieldGetMappingName(this.handle, ref handle));
-				return ToString(handle);
+				IntPtr mappingName = IntPtr.Zero;
+				Exception.Test(PLSFieldGetMappingName(handle, ref mappingName));
+				return ToString(mappingName);
 			}
 			set
 			{
@@ -171,9 +169,9 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				IntPtr handle = IntPtr.Zero;
-				Exception.Test(PLSFieldGetPDFFont(this.handle, ref handle));
-				return new PDFFont(handle);
+				IntPtr font = IntPtr.Zero;
+				Exception.Test(PLSFieldGetPDFFont(handle, ref font));
+				return new PDFFont(font);
 			}
 			set
 			{
@@ -262,9 +260,9 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				IntPtr handle = IntPtr.Zero;
-				Exception.Test(PLSFieldGetBorderDashPattern(this.handle, ref handle));
-				return ToDashPattern(handle);
+				IntPtr pattern = IntPtr.Zero;
+				Exception.Test(PLSFieldGetBorderDashPattern(handle, ref pattern));
+				return ToDashPattern(pattern);
 			}
 			set
 			{

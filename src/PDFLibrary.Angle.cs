@@ -80,9 +80,9 @@ public abstract partial class PDFLibrary
 		/// </summary>
 		public double Diff(Angle<CS> angle)
 		{
-			double num = new CS().UnitsPerCircle;
-			double num2 = Math.Abs(value - angle.value);
-			return (num2 * 2.0 <= num) ? num2 : (num - num2);
+			double unitsPerCircle = new CS().UnitsPerCircle;
+			double diff = Math.Abs(value - angle.value);
+			return (diff * 2.0 <= unitsPerCircle) ? diff : (unitsPerCircle - diff);
 		}
 		public static Angle<CS> operator +(Angle<CS> angleA, Angle<CS> angleB)
 		{

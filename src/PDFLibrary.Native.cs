@@ -144,17 +144,17 @@ public abstract partial class PDFLibrary
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldGetPageNo(IntPtr handle, ref int result);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSFieldGetName(IntPtr handle1, ref IntPtr handle);
+	internal static extern IntPtr PLSFieldGetName(IntPtr handle, ref IntPtr name);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSFieldGetPartialName(IntPtr handle1, ref IntPtr handle);
+	internal static extern IntPtr PLSFieldGetPartialName(IntPtr handle, ref IntPtr partialName);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldSetPartialName(IntPtr handle, string value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSFieldGetAltName(IntPtr handle1, ref IntPtr handle);
+	internal static extern IntPtr PLSFieldGetAltName(IntPtr handle, ref IntPtr altName);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldSetAltName(IntPtr handle, string value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSFieldGetMappingName(IntPtr handle1, ref IntPtr handle);
+	internal static extern IntPtr PLSFieldGetMappingName(IntPtr handle, ref IntPtr mappingName);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldSetMappingName(IntPtr handle, string value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
@@ -170,7 +170,7 @@ public abstract partial class PDFLibrary
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldSetTextQuadding(IntPtr handle, int value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSFieldGetPDFFont(IntPtr handle1, ref IntPtr handle);
+	internal static extern IntPtr PLSFieldGetPDFFont(IntPtr handle, ref IntPtr font);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldSetPDFFont(IntPtr handle, IntPtr value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
@@ -194,7 +194,7 @@ public abstract partial class PDFLibrary
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldSetBorderWidth(IntPtr handle, double value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSFieldGetBorderDashPattern(IntPtr handle1, ref IntPtr handle);
+	internal static extern IntPtr PLSFieldGetBorderDashPattern(IntPtr handle, ref IntPtr pattern);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSFieldSetBorderDashPattern(IntPtr handle, double[] pattern, int numPattern);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
@@ -320,23 +320,23 @@ public abstract partial class PDFLibrary
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocGetID(IntPtr handle, byte[] originalID, byte[] currentID);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSDocGetTitle(IntPtr handle, ref IntPtr p);
+	internal static extern IntPtr PLSDocGetTitle(IntPtr handle, ref IntPtr title);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocSetTitle(IntPtr handle, string value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSDocGetAuthor(IntPtr handle, ref IntPtr p);
+	internal static extern IntPtr PLSDocGetAuthor(IntPtr handle, ref IntPtr author);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocSetAuthor(IntPtr handle, string value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSDocGetSubject(IntPtr handle, ref IntPtr p);
+	internal static extern IntPtr PLSDocGetSubject(IntPtr handle, ref IntPtr subject);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocSetSubject(IntPtr handle, string value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSDocGetKeywords(IntPtr handle, ref IntPtr p);
+	internal static extern IntPtr PLSDocGetKeywords(IntPtr handle, ref IntPtr keywords);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocSetKeywords(IntPtr handle, string value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSDocGetCreator(IntPtr handle, ref IntPtr p);
+	internal static extern IntPtr PLSDocGetCreator(IntPtr handle, ref IntPtr creator);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocGetOpenAction(IntPtr handle, ref IntPtr d, ref IntPtr a);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
@@ -362,7 +362,7 @@ public abstract partial class PDFLibrary
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocGetAllPages(IntPtr handle, ref IntPtr pt);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSDocCreatePage(IntPtr handle, int beforePageNo, ref IntPtr p);
+	internal static extern IntPtr PLSDocCreatePage(IntPtr handle, int beforePageNo, ref IntPtr page);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocDeletePages(IntPtr handle, int pageNo, int numOfPages, short wipeOut);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
@@ -372,7 +372,7 @@ public abstract partial class PDFLibrary
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocGetNumOfFonts(IntPtr handle, ref int numOfFonts);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSDocGetPDFFont(IntPtr handle, int fontNo, ref IntPtr p);
+	internal static extern IntPtr PLSDocGetPDFFont(IntPtr handle, int fontNo, ref IntPtr font);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSDocAddFontStandard(IntPtr handle, int font, ref IntPtr pdfFont);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
@@ -604,9 +604,9 @@ public abstract partial class PDFLibrary
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSPathObjectSetMiterLimit(IntPtr handle, double value);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSPathObjectGetLineDashPattern(IntPtr handle1, ref IntPtr handle);
+	internal static extern IntPtr PLSPathObjectGetLineDashPattern(IntPtr handle, ref IntPtr pattern);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
-	internal static extern IntPtr PLSPathObjectSetLineDashPattern(IntPtr handle, double[] p, int numP);
+	internal static extern IntPtr PLSPathObjectSetLineDashPattern(IntPtr handle, double[] pattern, int numPattern);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]
 	internal static extern IntPtr PLSShapeObjectGetNumOfSegments(IntPtr handle, ref int result);
 	[DllImport("PLS", CharSet = CharSet.Unicode)]

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Runtime.InteropServices;
 
 public abstract partial class PDFLibrary
@@ -14,16 +13,16 @@ public abstract partial class PDFLibrary
             byte[] ret = null;
 
             if (handle != IntPtr.Zero) {
-                int num = 0;
+                int length = 0;
                 IntPtr data = IntPtr.Zero;
                 try {
                     // The length is read first because the unmanaged buffer below is sized from it.
-                    Exception.Test (PLSMemGetLen (handle, ref num));
-                    data = Marshal.AllocHGlobal (num);
+                    Exception.Test (PLSMemGetLen (handle, ref length));
+                    data = Marshal.AllocHGlobal (length);
                     Exception.Test (PLSMemGetBytes (handle, ref data));
 
-                    ret = new byte [num];
-                    Marshal.Copy (data, ret, 0, num);
+                    ret = new byte [length];
+                    Marshal.Copy (data, ret, 0, length);
                 } finally {
                     // The buffer is freed and the handle closed here, also when a native call
                     // fails, so a caller must not use the handle after this call.
@@ -43,13 +42,13 @@ public abstract partial class PDFLibrary
             string ret = "";
 
             if (handle != IntPtr.Zero) {
-                int num = 0;
+                int length = 0;
                 IntPtr data = IntPtr.Zero;
-                PLSStrGetLen (handle, ref num);
+                PLSStrGetLen (handle, ref length);
                 PLSStrGetChars (handle, ref data);
 
-                // num counts UTF-16 characters, not bytes, so the string is read as Unicode.
-                ret = Marshal.PtrToStringUni (data, num);
+                // length counts UTF-16 characters, not bytes, so the string is read as Unicode.
+                ret = Marshal.PtrToStringUni (data, length);
                 PLSCloseHandle (handle);
             }
 
@@ -68,10 +67,10 @@ public abstract partial class PDFLibrary
                 int size = IntPtr.Size;
                 // Trailing bytes that do not fill a whole pointer are dropped by the integer
                 // division.
-                int num = bytes.Length / size;
-                ret = new IntPtr [num];
+                int count = bytes.Length / size;
+                ret = new IntPtr [count];
 
-                for (int i = 0; i < num; i++) {
+                for (int i = 0; i < count; i++) {
                     if (size == 4) {
                         ret [i] = new IntPtr (BitConverter.ToUInt32 (bytes, i * size));
                     } else {
@@ -109,10 +108,10 @@ public abstract partial class PDFLibrary
 
             if (handle != IntPtr.Zero) {
                 byte[] bytes = ToBytes (handle);
-                int num = bytes.Count () / 4;
-                ret = new int[num];
+                int count = bytes.Length / 4;
+                ret = new int[count];
 
-                for (int i = 0; i < num; i++) {
+                for (int i = 0; i < count; i++) {
                     ret [i] = BitConverter.ToInt32 (bytes, i * 4);
                 }
             }
@@ -122,31 +121,31 @@ public abstract partial class PDFLibrary
 
         /// <summary>
         /// The buffer holds doubles, and the first one is passed to LineDashPattern as a separate
-        /// value. For example, 24 bytes give 3 doubles: the first goes to num and the other two
-        /// fill array2.
+        /// value. For example, 24 bytes give 3 doubles: the first goes to phase and the other two
+        /// fill pattern.
         /// </summary>
         internal static LineDashPattern ToDashPattern (IntPtr handle) {
             LineDashPattern ret = null;
 
             if (handle != IntPtr.Zero) {
                 byte[] bytes = ToBytes (handle);
-                double[] array = new double[bytes.Length / 8];
-                double[] array2 = new double[bytes.Length / 8 - 1];
-                double num = 0;
+                double[] values = new double[bytes.Length / 8];
+                double[] pattern = new double[bytes.Length / 8 - 1];
+                double phase = 0;
 
-                for (int i = 0; i < array.Length; i++) {
-                    array [i] = BitConverter.ToDouble (bytes, i * 8);
+                for (int i = 0; i < values.Length; i++) {
+                    values [i] = BitConverter.ToDouble (bytes, i * 8);
                 }
 
                 for (int i = 0; i < bytes.Length / 8; i++) {
                     if (i == 0) {
-                        num = array [i];
+                        phase = values [i];
                     } else {
-                        array2 [i - 1] = array [i];
+                        pattern [i - 1] = values [i];
                     }
                 }
 
-                ret = new LineDashPattern (array2, num);
+                ret = new LineDashPattern (pattern, phase);
             }
 
             return ret;

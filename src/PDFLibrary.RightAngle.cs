@@ -90,9 +90,9 @@ public abstract partial class PDFLibrary
 		}
 		public double Diff(RightAngle<CS> angle)
 		{
-			double num = new CS().UnitsPerCircle;
-			double num2 = Math.Abs(value - angle.value);
-			return (num2 * 2.0 <= num) ? num2 : (num - num2);
+			double unitsPerCircle = new CS().UnitsPerCircle;
+			double diff = Math.Abs(value - angle.value);
+			return (diff * 2.0 <= unitsPerCircle) ? diff : (unitsPerCircle - diff);
 		}
 		public static RightAngle<CS> operator +(RightAngle<CS> angleA, RightAngle<CS> angleB)
 		{

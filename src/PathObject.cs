@@ -272,17 +272,16 @@ public abstract partial class PDFLibrary
 		{
 			get
 			{
-				// This local shadows the field, so the object's own handle is written as
-				// this.handle below. The local gets a separate native handle for the dash pattern,
-				// which Object.ToDashPattern turns into a LineDashPattern.
-				IntPtr handle = System.IntPtr.Zero;
+				// The dash pattern comes back as a separate native handle, which
+				// Object.ToDashPattern turns into a LineDashPattern.
+				IntPtr pattern = System.IntPtr.Zero;
 				Exception.Test(
 					PDFLibrary.PLSPathObjectGetLineDashPattern(
-						this.handle,
-						ref handle
+						handle,
+						ref pattern
 					)
 				);
-				return Object.ToDashPattern(handle);
+				return Object.ToDashPattern(pattern);
 			}
 			set
 			{

@@ -52,7 +52,7 @@ public abstract partial class PDFLibrary
 			Action result = null;
 			if (handle != IntPtr.Zero)
 			{
-				int type = new int();
+				int type = 0;
 				Exception.Test(PLSActionGetType(handle, ref type));
 				switch (mapType.Map(type))
 				{

@@ -51,7 +51,7 @@ public abstract partial class PDFLibrary
 			Annotation result = null;
 			if (handle != IntPtr.Zero)
 			{
-				int type = new int();
+				int type = 0;
 				Exception.Test(PLSAnnotGetType(handle, ref type));
 				switch (mapType.Map(type))
 				{

@@ -14,7 +14,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				IntPtr result = new IntPtr();
+				IntPtr result = IntPtr.Zero;
 				Exception.Test(PLSBitmapObjectGetPDFBitmap(handle, ref result));
 				return new PDFBitmap(result);
 			}

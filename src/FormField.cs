@@ -8,7 +8,7 @@ public partial class PDFLibrary
 
 		public Type GetFieldType()
 		{
-			int result = new int();
+			int result = 0;
 			Exception.Test(PLSFieldGetType(handle, ref result));
 			return mapType.Map(result);
 		}
@@ -22,7 +22,7 @@ public partial class PDFLibrary
 			FormField result = null;
 			if (handle != IntPtr.Zero)
 			{
-				int type = new int();
+				int type = 0;
 				Exception.Test(PLSFieldGetType(handle, ref type));
 				switch (mapType.Map(type))
 				{
@@ -54,14 +54,14 @@ public partial class PDFLibrary
 
 		public Page GetPage()
 		{
-			IntPtr result = new IntPtr();
+			IntPtr result = IntPtr.Zero;
 			Exception.Test(PLSFieldGetPage(handle, ref result));
 			return new Page(result);
 		}
 
 		public int GetPageNo()
 		{
-			int result = new int();
+			int result = 0;
 			Exception.Test(PLSFieldGetPageNo(handle, ref result));
 			return result;
 		}
@@ -119,10 +119,10 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				double x1 = new double();
-				double y1 = new double();
-				double x2 = new double();
-				double y2 = new double();
+				double x1 = 0;
+				double y1 = 0;
+				double x2 = 0;
+				double y2 = 0;
 				Exception.Test(PLSFieldGetRect(handle, ref x1, ref y1, ref x2, ref y2));
 				return new Rectangle<PageSpace>(x1, y1, x2, y2);
 			}
@@ -139,7 +139,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				int result = new int();
+				int result = 0;
 				Exception.Test(PLSFieldGetRotation(handle, ref result));
 				// The native rotation is an integer in degrees; the setter sends the clockwise
 				// value cast to int.
@@ -155,7 +155,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				int result = new int();
+				int result = 0;
 				Exception.Test(PLSFieldGetTextQuadding(handle, ref result));
 				return mapTextQuaddingType.Map(result);
 			}
@@ -183,7 +183,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				double result = new double();
+				double result = 0;
 				Exception.Test(PLSFieldGetFontSize(this.handle, ref result));
 				return result;
 			}
@@ -197,9 +197,9 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				double R = new double();
-				double G = new double();
-				double B = new double();
+				double R = 0;
+				double G = 0;
+				double B = 0;
 				Exception.Test(PLSFieldGetFontColor(handle, ref R, ref G, ref B));
 				return new RGB(R, G, B);
 			}
@@ -213,7 +213,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				int result = new int();
+				int result = 0;
 				Exception.Test(PLSFieldGetBorderStyle(handle, ref result));
 				return mapBorderStyleType.Map(result);
 			}
@@ -227,9 +227,9 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				double R = new double();
-				double G = new double();
-				double B = new double();
+				double R = 0;
+				double G = 0;
+				double B = 0;
 				// Starts as 1 so the value reads as transparent if the native call leaves it
 				// unset; any nonzero value means transparent.
 				int isTransparent = 1;
@@ -246,7 +246,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				double result = new double();
+				double result = 0;
 				Exception.Test(PLSFieldGetBorderWidth(handle, ref result));
 				return result;
 			}
@@ -284,9 +284,9 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				double R = new double();
-				double G = new double();
-				double B = new double();
+				double R = 0;
+				double G = 0;
+				double B = 0;
 				int isTransparent = 1;
 				Exception.Test(PLSFieldGetBGColor(handle, ref R, ref G, ref B, ref isTransparent));
 				return new RGBT(R, G, B, isTransparent != 0);
@@ -324,7 +324,7 @@ public partial class PDFLibrary
 								Appearance appearance,
 								bool defaultState)
 		{
-			IntPtr result = new IntPtr();
+			IntPtr result = IntPtr.Zero;
 			Exception.Test(PLSFieldRender(	handle,
 											bitmapWidth,
 											bitmapHeight,

@@ -55,7 +55,7 @@ public abstract partial class PDFLibrary
 
 				// The native getter reports the angle clockwise, as the setter sends it, and the
 				// second constructor argument marks the value as clockwise.
-				return new RightAngle<Degs>((double)cwDegs, true);
+				return new RightAngle<Degs>(cwDegs, true);
 			}
 			set
 			{

@@ -307,17 +307,16 @@ public abstract partial class PDFLibrary
 		}
 
 		/// <summary>
-		/// The cast goes through object because the compiler sees no conversion from PathObject to
-		/// TextObject. It throws at runtime if the instance is not a TextObject.
+		/// The cast throws InvalidCastException unless this instance really is a TextObject.
 		/// </summary>
 		private TextObject AsTextObject()
 		{
-			return (TextObject)(object)this;
+			return (TextObject)this;
 		}
 
 		private ShapeObject AsShapeObject()
 		{
-			return (ShapeObject)(object)this;
+			return (ShapeObject)this;
 		}
 	}
 }

@@ -12,7 +12,7 @@ public partial class PDFLibrary
 
 		public int GetNumOfSegments()
 		{
-			int result = new int();
+			int result = 0;
 			Exception.Test(PLSShapeObjectGetNumOfSegments(handle, ref result));
 			return result;
 		}

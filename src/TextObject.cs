@@ -15,7 +15,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				IntPtr result = new IntPtr();
+				IntPtr result = IntPtr.Zero;
 				Exception.Test(PLSTextObjectGetText(handle, ref result));
 				return ToString(result);
 			}
@@ -29,7 +29,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				IntPtr result = new IntPtr();
+				IntPtr result = IntPtr.Zero;
 				Exception.Test(PLSTextObjectGetPDFFont(handle, ref result));
 				return new PDFFont(result);
 			}
@@ -43,7 +43,7 @@ public partial class PDFLibrary
 		{
 			get
 			{
-				double result = new double();
+				double result = 0;
 				Exception.Test(PLSTextObjectGetFontSize(handle, ref result));
 				return result;
 			}
@@ -58,7 +58,7 @@ public partial class PDFLibrary
 		/// </summary>
 		public double GetNumOfLines()
 		{
-			int result = new int();
+			int result = 0;
 			Exception.Test(PLSTextObjectGetNumOfLines(handle, ref result));
 			return result;
 		}
@@ -75,7 +75,7 @@ public partial class PDFLibrary
 
 		public string GetLineText(int lineNo)
 		{
-			IntPtr result = new IntPtr();
+			IntPtr result = IntPtr.Zero;
 			Exception.Test(PLSTextObjectGetLineText(handle, lineNo, ref result));
 			return ToString(result);
 		}
@@ -100,7 +100,7 @@ public partial class PDFLibrary
 
 		public int GetNumOfGlyphs(int lineNo)
 		{
-			int result = new int();
+			int result = 0;
 			Exception.Test(PLSTextObjectGetNumOfGlyphs(handle, lineNo, ref result));
 			return result;
 		}
@@ -252,7 +252,7 @@ public partial class PDFLibrary
 
 		public double GetGlyphOffset(int lineNo, int glyphNo)
 		{
-			double result = new double();
+			double result = 0;
 			Exception.Test(PLSTextObjectGetGlyphOffset(handle, lineNo, glyphNo, ref result));
 			return result;
 		}

@@ -20,7 +20,7 @@ public class ActionAnnotationTests
 		Assert.Equal(code, e.GetCode(0));
 	}
 
-	// J14: destinations, named destinations, every kind of action, the open action.
+	// Destinations, named destinations, every kind of action, the open action.
 	[Fact]
 	public void DestinationsActionsAndOpenAction()
 	{
@@ -77,7 +77,7 @@ public class ActionAnnotationTests
 		Assert.Equal(Tuple.Create<Destination, Action>(null, null), Reopen(back).OpenAction);
 	}
 
-	// J15: all the kinds of annotation, read back in creation order, deleted, saved and opened.
+	// All the kinds of annotation, read back in creation order, deleted, saved and opened.
 	[Fact]
 	public void AnnotationsOfEveryKind()
 	{

@@ -39,7 +39,7 @@ public class ContentTests
 		public bool SetProgress(int progress) { Seen.Add(progress); return Answer; }
 	}
 
-	[Fact] // J6
+	[Fact]
 	public void PageBoxesRotationAndScale()
 	{
 		var (_, page, _) = NewPage();
@@ -61,7 +61,7 @@ public class ContentTests
 		Assert.Equal(new[] { 2, 0, 0, 0.5, 20, 10 }, shape.Transformation.Data);
 	}
 
-	[Fact] // J10
+	[Fact]
 	public void ContentObjectsArePlacedListedByKindAndDeleted()
 	{
 		var (doc, page, font) = NewPage();
@@ -99,7 +99,7 @@ public class ContentTests
 		Assert.Equal(p.Y, q.Y, 9);
 	}
 
-	[Fact] // J10: changes apply in content space about the pivot; bounds per kind
+	[Fact] // Changes apply in content space about the pivot; bounds per kind
 	public void TransformationsComposeAboutThePivotAndRectsFollowTheKind()
 	{
 		var (doc, page, font) = NewPage();
@@ -130,7 +130,7 @@ public class ContentTests
 		Rect(page.CreateTextObject(null, I, "ab\nc", font, 10).GetRect(), 0, -10, 10, 10);
 	}
 
-	[Fact] // J11
+	[Fact]
 	public void TextLinesGlyphsOffsetsAlignAndSpacing()
 	{
 		var (_, page, font) = NewPage();
@@ -172,7 +172,7 @@ public class ContentTests
 		Assert.Equal(50, t.GetGlyphOffset(1, 2));
 	}
 
-	[Fact] // J11, J12, J10: numbers out of range
+	[Fact] // Numbers out of range
 	public void LineGlyphSegmentAndObjectNumbersOutOfRange()
 	{
 		var (_, page, font) = NewPage();
@@ -192,7 +192,7 @@ public class ContentTests
 		Assert.Equal(new ContentObject.Type?[] { ContentObject.Type.Shape, null }, page.GetContentObjects(1, 2).Select(o => o?.GetObjectType()));
 	}
 
-	[Fact] // J12
+	[Fact]
 	public void ShapeSegmentsAndPathStyle()
 	{
 		var (_, page, font) = NewPage();
@@ -228,7 +228,7 @@ public class ContentTests
 		}
 	}
 
-	[Fact] // J13
+	[Fact]
 	public void BitmapObjectShowsTheBitmapSet()
 	{
 		var (doc, page, _) = NewPage();
@@ -240,7 +240,7 @@ public class ContentTests
 		Assert.Equal(Handle(second), Handle(page.GetBitmapObject(0).PDFBitmap));
 	}
 
-	[Fact] // J7
+	[Fact]
 	public void RenderGivesABitmapChecksArgumentsAndReportsProgress()
 	{
 		var (_, page, font) = NewPage();
@@ -264,7 +264,7 @@ public class ContentTests
 		Fails(Err.CELAborted, () => Render(10, r, r, mon));
 	}
 
-	[Fact] // J8
+	[Fact]
 	public void RedactRemovesTheTextInTheRectangleOnly()
 	{
 		var (_, page, font) = NewPage();

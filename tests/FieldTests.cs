@@ -11,9 +11,9 @@ public class FieldTests
 
 	static Document Reopen(Document doc) => new Document(doc.Save(), false, 0, false);
 
-	// J16: the seven kinds, their lists, common properties, delete, save and open.
+	// The seven kinds, their lists, common properties, delete, save and open.
 	[Fact]
-	public void J16_FieldsCommonPart()
+	public void FieldsCommonPart()
 	{
 		var doc = new Document("t", 0, false);
 		Page p1 = doc.CreatePage(0), p2 = doc.CreatePage(0);
@@ -83,9 +83,9 @@ public class FieldTests
 		Assert.Equal(new[] { "li", "cb", "pu", "t2", "cb", "renamed" }, doc.GetFields().Select(f => f.GetName()));
 	}
 
-	// J17: each kind's own values.
+	// Each kind's own values.
 	[Fact]
-	public void J17_FieldKinds()
+	public void FieldKinds()
 	{
 		var doc = new Document("t", 0, false);
 		Page page = doc.CreatePage(0);

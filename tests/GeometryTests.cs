@@ -2,7 +2,7 @@ using System;
 using Xunit;
 using static PDFLibrary;
 
-// J1: the geometry values that every page and content call passes.
+// The geometry values that every page and content call passes.
 public class GeometryTests
 {
 	[Fact]

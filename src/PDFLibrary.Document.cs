@@ -260,7 +260,7 @@ public abstract partial class PDFLibrary
         /// <summary>
         /// gets certificates
         /// </summary>
-        /// <returns>please declare each serial numbers</returns>
+        /// <returns>the serial numbers of the certificates, or null when there are none</returns>
         public string[] GetCertificates () {
             int n = 0;
             Exception.Test (PLSDocGetNumOfCertificates(handle, ref n));

@@ -146,12 +146,12 @@ public abstract partial class PDFLibrary
 		{
 			// The single-element buffer is filled by the range call with a count of 1. This keeps
 			// one native entry point for both the single and the range lookups.
-			IntPtr[] contentObjectArray = new IntPtr[1];
-			contentObjectArray[0] = IntPtr.Zero;
+			IntPtr[] handles = new IntPtr[1];
+			handles[0] = IntPtr.Zero;
 
-			Exception.Test(PDFLibrary.PLSPageGetContentObjects(handle, contentObjNo, 1, contentObjectArray));
+			Exception.Test(PDFLibrary.PLSPageGetContentObjects(handle, contentObjNo, 1, handles));
 
-			return ContentObject.Create(contentObjectArray[0]);
+			return ContentObject.Create(handles[0]);
 		}
 
 		/// <summary>
@@ -230,12 +230,12 @@ public abstract partial class PDFLibrary
 		/// <returns><see cref="TextObject"/></returns>
 		public TextObject GetTextObject(int contentObjNo)
 		{
-			IntPtr[] textObjectArray = new IntPtr[1];
-			textObjectArray[0] = IntPtr.Zero;
+			IntPtr[] handles = new IntPtr[1];
+			handles[0] = IntPtr.Zero;
 
-			Exception.Test(PDFLibrary.PLSPageGetTextObjects(handle, contentObjNo, 1, textObjectArray));
+			Exception.Test(PDFLibrary.PLSPageGetTextObjects(handle, contentObjNo, 1, handles));
 
-			return new TextObject(textObjectArray[0]);
+			return new TextObject(handles[0]);
 		}
 
 		/// <summary>
@@ -345,12 +345,12 @@ public abstract partial class PDFLibrary
 		/// <returns><see cref="ShapeObject"/></returns>
 		public ShapeObject GetShapeObject(int contentObjNo)
 		{
-			IntPtr[] shapeObjectArray = new IntPtr[1];
-			shapeObjectArray[0] = IntPtr.Zero;
+			IntPtr[] handles = new IntPtr[1];
+			handles[0] = IntPtr.Zero;
 
-			Exception.Test(PDFLibrary.PLSPageGetShapeObjects(handle, contentObjNo, 1, shapeObjectArray));
+			Exception.Test(PDFLibrary.PLSPageGetShapeObjects(handle, contentObjNo, 1, handles));
 
-			return new ShapeObject(shapeObjectArray[0]);
+			return new ShapeObject(handles[0]);
 		}
 
 		/// <summary>
@@ -545,12 +545,12 @@ public abstract partial class PDFLibrary
 		/// <returns><see cref="BitmapObject"/></returns>
 		public BitmapObject GetBitmapObject(int contentObjNo)
 		{
-			IntPtr[] bitmapObjectArray = new IntPtr[1];
-			bitmapObjectArray[0] = IntPtr.Zero;
+			IntPtr[] handles = new IntPtr[1];
+			handles[0] = IntPtr.Zero;
 
-			Exception.Test(PDFLibrary.PLSPageGetBitmapObjects(handle, contentObjNo, 1, bitmapObjectArray));
+			Exception.Test(PDFLibrary.PLSPageGetBitmapObjects(handle, contentObjNo, 1, handles));
 
-			return new BitmapObject(bitmapObjectArray[0]);
+			return new BitmapObject(handles[0]);
 		}
 
 		/// <summary>
@@ -712,13 +712,13 @@ public abstract partial class PDFLibrary
 		/// <returns><see cref="Annotation"/></returns>
 		public Annotation GetAnnot(int annotNo)
 		{
-			IntPtr[] annotationArray = new IntPtr[1];
-			annotationArray[0] = IntPtr.Zero;
+			IntPtr[] handles = new IntPtr[1];
+			handles[0] = IntPtr.Zero;
 
-			Exception.Test(PDFLibrary.PLSPageGetAnnots(handle, annotNo, 1, annotationArray));
+			Exception.Test(PDFLibrary.PLSPageGetAnnots(handle, annotNo, 1, handles));
 
 			// Annotation.Create picks the annotation wrapper type from the handle.
-			return Annotation.Create(annotationArray[0]);
+			return Annotation.Create(handles[0]);
 		}
 
 		/// <summary>
@@ -1057,7 +1057,7 @@ public abstract partial class PDFLibrary
 		/// Creates a <see cref="StampAnnot"/>.
 		/// </summary>
 		/// <param name="rect"><see cref="Rectangle"/></param>
-		/// <param name="iconName">The name of icon that shall be used in displaying the annotation. The name shuold be one of "Approved", "AsIs", "Confidential", "Departmental...Draft", "Experimental", "Expired", "Final", "ForComment", "ForPublicRelease", "NotApproved", "NotForPublicRelease", "Sold", "TopSecret".</param>
+		/// <param name="iconName">The name of icon that shall be used in displaying the annotation. The name should be one of "Approved", "AsIs", "Confidential", "Departmental", "Draft", "Experimental", "Expired", "Final", "ForComment", "ForPublicRelease", "NotApproved", "NotForPublicRelease", "Sold", "TopSecret".</param>
 		/// <param name="name">The name of annotation.</param>
 		/// <returns><see cref="StampAnnot"/></returns>
 		public StampAnnot CreateRootStampAnnot(PDFLibrary.Rectangle<PageSpace> rect, string iconName, string name)
